@@ -166,6 +166,7 @@ namespace QUAVENOR
 
             oResult = new frmResult();
             oDLGFree = new frmMakeFree(this);
+            dtMeldung.Columns.Add("Meld");
             bool bLocAdmin = CheckUser();
             if (bLocAdmin == false)
             {

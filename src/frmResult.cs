@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace QUAVENOR
+{
+    public class frmResult : Form
+    {
+    }
+}
