@@ -669,7 +669,7 @@ namespace QUAVENOR
             int iRet = 0;
             string sMeld = "";
             string sHTMLZielFile = "";
-            sHTMLZielFile = "https://www.vendor.example/sdownloads/QUAVENOR_SPED_Install.zip";
+            sHTMLZielFile = System.Configuration.ConfigurationManager.AppSettings["DownloadUrl"];
             // The value is OR-ed in so protocols that are already enabled stay enabled, and TLS
             // 1.2 is added for the HTTPS host.
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
@@ -696,6 +696,7 @@ namespace QUAVENOR
                 goto Ende;
             }
             iRunDL = 1;
+            bRun = true;
             if (File.Exists(sSaveFile1) == true)
                 File.Delete(sSaveFile1);
             try
