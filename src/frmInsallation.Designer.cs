@@ -62,7 +62,7 @@ namespace QUAVENOR
             this.dateiToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
-            this.menuStrip1.Size = new System.Drawing.Size(384, 24);
+            this.menuStrip1.Size = new System.Drawing.Size(432, 24);
             this.menuStrip1.TabIndex = 0;
             this.menuStrip1.Text = "menuStrip1";
             // 
@@ -157,7 +157,7 @@ namespace QUAVENOR
             this.panel1.Controls.Add(this.rbZIP);
             this.panel1.Location = new System.Drawing.Point(12, 70);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(360, 32);
+            this.panel1.Size = new System.Drawing.Size(408, 32);
             this.panel1.TabIndex = 9;
             // 
             // LQuelle
@@ -201,13 +201,13 @@ namespace QUAVENOR
             // 
             this.TBLicFile.Location = new System.Drawing.Point(120, 113);
             this.TBLicFile.Name = "TBLicFile";
-            this.TBLicFile.Size = new System.Drawing.Size(200, 20);
+            this.TBLicFile.Size = new System.Drawing.Size(248, 20);
             this.TBLicFile.TabIndex = 11;
             // 
             // ButSearchLic
             // 
             this.ButSearchLic.Enabled = false;
-            this.ButSearchLic.Location = new System.Drawing.Point(326, 111);
+            this.ButSearchLic.Location = new System.Drawing.Point(374, 111);
             this.ButSearchLic.Name = "ButSearchLic";
             this.ButSearchLic.Size = new System.Drawing.Size(46, 24);
             this.ButSearchLic.TabIndex = 12;
@@ -241,14 +241,14 @@ namespace QUAVENOR
             this.TBAusgabe.Name = "TBAusgabe";
             this.TBAusgabe.ReadOnly = true;
             this.TBAusgabe.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.TBAusgabe.Size = new System.Drawing.Size(360, 200);
+            this.TBAusgabe.Size = new System.Drawing.Size(408, 200);
             this.TBAusgabe.TabIndex = 15;
             // 
             // PicBold
             // 
             this.PicBold.Location = new System.Drawing.Point(12, 170);
             this.PicBold.Name = "PicBold";
-            this.PicBold.Size = new System.Drawing.Size(360, 200);
+            this.PicBold.Size = new System.Drawing.Size(408, 200);
             this.PicBold.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.PicBold.TabIndex = 16;
             this.PicBold.TabStop = false;
@@ -265,7 +265,7 @@ namespace QUAVENOR
             // 
             // ButTest
             // 
-            this.ButTest.Location = new System.Drawing.Point(292, 376);
+            this.ButTest.Location = new System.Drawing.Point(340, 376);
             this.ButTest.Name = "ButTest";
             this.ButTest.Size = new System.Drawing.Size(80, 24);
             this.ButTest.TabIndex = 18;
@@ -279,7 +279,7 @@ namespace QUAVENOR
             this.PBarWork.Maximum = 100;
             this.PBarWork.Minimum = 0;
             this.PBarWork.Name = "PBarWork";
-            this.PBarWork.Size = new System.Drawing.Size(360, 20);
+            this.PBarWork.Size = new System.Drawing.Size(408, 20);
             this.PBarWork.TabIndex = 19;
             // 
             // ButStart
@@ -296,7 +296,7 @@ namespace QUAVENOR
             // 
             this.ButLicMan.Location = new System.Drawing.Point(98, 434);
             this.ButLicMan.Name = "ButLicMan";
-            this.ButLicMan.Size = new System.Drawing.Size(102, 30);
+            this.ButLicMan.Size = new System.Drawing.Size(140, 30);
             this.ButLicMan.TabIndex = 21;
             this.ButLicMan.Text = "Seriennummer";
             this.ButLicMan.UseVisualStyleBackColor = false;
@@ -304,9 +304,9 @@ namespace QUAVENOR
             // 
             // ButFree
             // 
-            this.ButFree.Location = new System.Drawing.Point(206, 434);
+            this.ButFree.Location = new System.Drawing.Point(244, 434);
             this.ButFree.Name = "ButFree";
-            this.ButFree.Size = new System.Drawing.Size(80, 30);
+            this.ButFree.Size = new System.Drawing.Size(90, 30);
             this.ButFree.TabIndex = 22;
             this.ButFree.Text = "Freischalten";
             this.ButFree.UseVisualStyleBackColor = false;
@@ -314,7 +314,7 @@ namespace QUAVENOR
             // 
             // ButExit
             // 
-            this.ButExit.Location = new System.Drawing.Point(292, 434);
+            this.ButExit.Location = new System.Drawing.Point(340, 434);
             this.ButExit.Name = "ButExit";
             this.ButExit.Size = new System.Drawing.Size(80, 30);
             this.ButExit.TabIndex = 23;
@@ -372,7 +372,7 @@ namespace QUAVENOR
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(384, 476);
+            this.ClientSize = new System.Drawing.Size(432, 476);
             this.Controls.Add(this.menuStrip1);
             this.Controls.Add(this.LSN);
             this.Controls.Add(this.TBSN1);
