@@ -268,7 +268,7 @@ namespace QUAVENOR {
 
             for (int i2 = 0; i2 < DTPropModule.Rows.Count; i2++) {
 
-                sModulNr = DTPropModule.Rows[i2]["ModulNr"].ToString();
+                sModulNr = DTPropModule.Rows[i2]["ModulNr"].ToString().Trim();
                 if (sModulNr == "0") { sModuleNr = "QUAVENORTool"; sSetupName = "LinkCreate.exe"; }
                 if (sModulNr == "1") { sModuleNr = "QUAVENORTeamViewer"; sSetupName = "TeamViewerQS.exe"; }
                 if (sModulNr == "2") { sModuleNr = "QuavenorTeamViewer"; sSetupName = "QuavenorTeamViewer.ico"; }

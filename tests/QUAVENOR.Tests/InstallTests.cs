@@ -170,6 +170,11 @@ namespace QUAVENOR.Tests
                 "setupQUAVENORTachoView.msi", "setupQUAVENORTachoViewBasic.msi", "setupQUAVENORUrlaub.msi" },
                 dt.Rows.Cast<DataRow>().Select(r => r["SetupName"].ToString()));
             Assert.Equal(-2, (int)FormHost.Call(oForm, "MakeProgListModulDT", new DataTable(), null));
+
+            dtProp.Rows.Clear();
+            dtProp.Rows.Add("25");
+            dtProp.Rows.Add("501400\t");
+            Assert.Equal(4, (int)FormHost.Call(oForm, "MakeProgListModulDT", oArgs));
             oForm.Dispose();
         }
 
