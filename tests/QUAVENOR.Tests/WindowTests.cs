@@ -154,7 +154,7 @@ namespace QUAVENOR.Tests
 
             oForm = FormHost.Start();
             Directory.CreateDirectory(oForm.sZielPath);
-            ToolStripMenuItem oDatei = (ToolStripMenuItem)((MenuStrip)FormHost.Get<MenuStrip>(oForm, "menuStrip1")).Items["dateiToolStripMenuItem"];
+            ToolStripMenuItem oDatei = (ToolStripMenuItem)FormHost.Get<MenuStrip>(oForm, "menuStrip1").Items["dateiToolStripMenuItem"];
             oDatei.DropDownItems["beendenToolStripMenuItem"].PerformClick();
             Assert.False(Directory.Exists(oForm.sZielPath));
             Assert.True(oForm.IsDisposed);
