@@ -661,8 +661,9 @@ namespace QUAVENOR
 
         /// <summary>
         /// Downloads the setup archive to C:\GARTENIA\SW and blocks while pumping UI messages.
-        /// iRunDL is 1 while running, 2 when DLCompleted fires and 0 or -1 when cancelled. The
-        /// method returns 1 with sSaveFilePath set on success and -1 on failure or cancel.
+        /// iRunDL is 1 while running, 2 when DLCompleted fires without error and 0 or -1 when the
+        /// download fails or is cancelled. The method returns 1 with sSaveFilePath set on success
+        /// and -1 on failure or cancel.
         /// </summary>
         private int DownloadGARTENIA(string sSaveFile, ref string sSaveFilePath)
         {
@@ -761,7 +762,7 @@ namespace QUAVENOR
             // would report a cancelled download as finished.
             if (iRunDL <= 0)
                 return;
-            iRunDL = 2;
+            iRunDL = (e.Error == null) ? 2 : -1;
         }
 
         #endregion Download

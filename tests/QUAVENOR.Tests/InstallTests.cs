@@ -78,7 +78,7 @@ namespace QUAVENOR.Tests
         }
 
         [Fact]
-        public void IncompleteSerialOrMissingZipStopsBeforeExtraction()
+        public void IncompleteSerialMissingZipOrFailedDownloadStopsBeforeExtraction()
         {
             frmInsallation oForm = StartWithSerial("51B8-52B8");
             oForm.RunInstallThread();
@@ -91,6 +91,14 @@ namespace QUAVENOR.Tests
             ChooseZip(oForm, Path.Combine(Path.GetTempPath(), "missing.zip"));
             oForm.RunInstallThread();
             Assert.Equal("gewählter ZIP File nicht korrekt", FormHost.Messages(oForm).Last());
+            Assert.False(oForm.bMake);
+            Assert.False(Directory.Exists(oForm.sZielPath));
+            oForm.Dispose();
+
+            // The test config's download address, with nothing listening there.
+            oForm = StartWithSerial(FormHost.Serial);
+            oForm.RunInstallThread();
+            Assert.Contains("Fehler oder Abbruch des Download!", FormHost.Messages(oForm));
             Assert.False(oForm.bMake);
             Assert.False(Directory.Exists(oForm.sZielPath));
             oForm.Dispose();
