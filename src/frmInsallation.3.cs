@@ -83,6 +83,13 @@ namespace QUAVENOR
                     sZielPath = @"C:\GARTENIA\QUAVENOR_CD";
                     MakeOutputText("Bitte warten Dateien werden vorbereitet ...");
                     iR = this.oCZip2tool.ExtractToDir(sLocalSetup, this.sZielPath,ref sMessage);
+                    if( iR <= 0 )
+                    {
+                        MakeOutputText("ZIP File nicht entpackt: " + sMessage);
+                        this.bMake= false;
+                        bTh_RunInstall = false;
+                        break;
+                    }
                 }
 
                 // unistall MSI(QUAVENORLicence) - wenn ist das setupQUAVENORLicence.msi aus mcdlicser da 
@@ -948,7 +955,7 @@ namespace QUAVENOR
                 this.SetDefReg(myKeyGARTENIATacho,"LogPath","C:\\GARTENIA\\Daten\\LogPath");
                 this.SetDefReg(myKeyGARTENIATacho,"WatchPath","C:\\GARTENIA\\Daten\\Container");
 
-                sSaveContainer = myKeyGARTENIATacho.GetValue("ContainerPath").ToString();
+                sSaveContainer = myKeyGARTENIATacho.GetValue("ContainerPath","").ToString();
                 this.SetDefReg(myKeyGARTENIATacho,"ContainerPath","C:\\GARTENIA\\Daten\\Container");
 
                 this.SetDefReg(myKeyGARTENIATacho,"DBPath","C:\\GARTENIA\\Daten\\Datenbanken");
@@ -980,7 +987,7 @@ namespace QUAVENOR
             Application.DoEvents();
             try
             {
-                sPath = myKeyGARTENIATacho.GetValue(sItemName).ToString();
+                sPath = myKeyGARTENIATacho.GetValue(sItemName,"").ToString();
                 if( sPath != sItemNameValue )
                     myKeyGARTENIATacho.SetValue(sItemName,sItemNameValue);
             }

@@ -6,6 +6,7 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace QUAVENOR.Tests
@@ -78,7 +79,7 @@ namespace QUAVENOR.Tests
         }
 
         [Fact]
-        public void IncompleteSerialMissingZipOrFailedDownloadStopsBeforeExtraction()
+        public void IncompleteSerialMissingOrDamagedZipOrFailedDownloadStopsTheInstall()
         {
             frmInsallation oForm = StartWithSerial("51B8-52B8");
             oForm.RunInstallThread();
@@ -101,6 +102,33 @@ namespace QUAVENOR.Tests
             Assert.Contains("Fehler oder Abbruch des Download!", FormHost.Messages(oForm));
             Assert.False(oForm.bMake);
             Assert.False(Directory.Exists(oForm.sZielPath));
+            oForm.Dispose();
+
+            string sDamaged = Path.Combine(Path.GetTempPath(), "damaged.zip");
+            File.WriteAllText(sDamaged, "no ZIP archive");
+            oForm = StartWithSerial(FormHost.Serial);
+            ChooseZip(oForm, sDamaged);
+            oForm.RunInstallThread();
+            Assert.DoesNotContain("Installation abgeschlossen.", FormHost.Messages(oForm));
+            Assert.False(oForm.bMake);
+            oForm.Dispose();
+        }
+
+        [Fact]
+        public void GetRegTachoPrevWritesMissingDefaults()
+        {
+            const string sTacho = "SOFTWARE\\GARTENIA\\Tachograph";
+            Registry.LocalMachine.DeleteSubKeyTree(sTacho, false);
+            Registry.LocalMachine.CreateSubKey(sTacho).Close();
+            frmInsallation oForm = FormHost.Start();
+            Assert.True((bool)FormHost.Call(oForm, "GetRegTachoPrev"));
+            Assert.Equal("", oForm.sSaveContainer);
+            using (RegistryKey oKey = Registry.LocalMachine.OpenSubKey(sTacho))
+            {
+                Assert.Equal("C:\\GARTENIA\\Daten", oKey.GetValue("DATENDIR"));
+                Assert.Equal("C:\\GARTENIA\\Daten\\Container", oKey.GetValue("ContainerPath"));
+            }
+            Registry.LocalMachine.DeleteSubKeyTree(sTacho);
             oForm.Dispose();
         }
 
