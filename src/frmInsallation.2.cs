@@ -269,6 +269,7 @@ namespace QUAVENOR {
             for (int i2 = 0; i2 < DTPropModule.Rows.Count; i2++) {
 
                 sModulNr = DTPropModule.Rows[i2]["ModulNr"].ToString().Trim();
+                sModuleNr = ""; sSetupName = "";
                 if (sModulNr == "0") { sModuleNr = "QUAVENORTool"; sSetupName = "LinkCreate.exe"; }
                 if (sModulNr == "1") { sModuleNr = "QUAVENORTeamViewer"; sSetupName = "TeamViewerQS.exe"; }
                 if (sModulNr == "2") { sModuleNr = "QuavenorTeamViewer"; sSetupName = "QuavenorTeamViewer.ico"; }
@@ -299,7 +300,7 @@ namespace QUAVENOR {
                 if (sModulNr == "503800") { sModuleNr = "TachoEdit"; sSetupName = ""; }
                 if (sModulNr == "3800") { sModuleNr = "TachoEdit"; sSetupName = ""; }
                 if (sModulNr == "507700") { sModuleNr = "QuickView Transport"; sSetupName = ""; }
-                if (sModulNr == "507800") { sModuleNr = "QuickView Transport Professional"; sSetupName = ""; }
+                if (sModulNr == "507800") { sModuleNr = "QuickView Transport Professional"; }
                 if (sModulNr == "506600") { sModuleNr = "TachoArchiv I"; sSetupName = ""; }
                 if (sModulNr == "506700") { sModuleNr = "TachoArchiv II"; sSetupName = ""; }
                 if (sModulNr == "3600") { sModuleNr = "GARTENIA-Time/Dienstlpan"; sSetupName = ""; }
@@ -394,7 +395,7 @@ namespace QUAVENOR {
                         if (sArrDataSub[1] == "503800") { sModuleNr = "TachoEdit"; sSetupName = ""; }
                         if (sArrDataSub[1] == "3800") { sModuleNr = "TachoEdit"; sSetupName = ""; }
                         if (sArrDataSub[1] == "507700") { sModuleNr = "QuickView Transport"; sSetupName = ""; }
-                        if (sArrDataSub[1] == "507800") { sModuleNr = "QuickView Transport Professional"; sSetupName = ""; }
+                        if (sArrDataSub[1] == "507800") { sModuleNr = "QuickView Transport Professional"; }
                         if (sArrDataSub[1] == "506600") { sModuleNr = "TachoArchiv I"; sSetupName = ""; }
                         if (sArrDataSub[1] == "506700") { sModuleNr = "TachoArchiv II"; sSetupName = ""; }
                         if (sArrDataSub[1] == "3600") { sModuleNr = "GARTENIA-Time/Dienstlpan"; sSetupName = ""; }

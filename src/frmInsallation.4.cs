@@ -34,9 +34,12 @@ namespace QUAVENOR
                         {
                             SetDefReg(rkTacho, "ContainerPath", sSaveContainer);
                             SetDefReg(rkTacho, "WatchPath", sSaveContainer);
+                            rkTacho.Close();
                             bRet = true;
                         }
+                        rkGartenia.Close();
                     }
+                    rkHKLM.Close();
                 }
             }
             return bRet;

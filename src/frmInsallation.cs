@@ -337,6 +337,7 @@ namespace QUAVENOR
                 {
                     Application.DoEvents();
                 }
+                oProcess.Close();
 
             }
             catch
@@ -784,9 +785,6 @@ namespace QUAVENOR
             }
             catch
             {
-                // A failed cleanup sets bRun, so the next Exit click takes the cancel branch
-                // instead of closing the form.
-                bRun = true;
             }
 
         }
