@@ -689,6 +689,9 @@ namespace QUAVENOR
                     MakeOutputText("SetupStart Error:" + sErr + " " + sPath);
                 }
                 System.Windows.Forms.Application.DoEvents();
+                myKeyGARTENIATacho.Close();
+                GARTENIA.Close();
+                RKey.Close();
             }
             catch(Exception ex)
             {
@@ -711,6 +714,7 @@ namespace QUAVENOR
                         SetDefReg(RKey,"CustomerID","1000000-0001");
                         sErr = "";
                     }
+                    RKey.Close();
                 }
             }
             catch(Exception ex)
@@ -969,6 +973,9 @@ namespace QUAVENOR
                 this.SetDefReg(myKeyGARTENIATacho,"ImagePilePath","C:\\GARTENIA\\Daten\\Scans");
                 this.SetDefReg(myKeyGARTENIATacho,"EditPath","C:\\GARTENIA\\Daten\\ETC");
 
+                myKeyGARTENIATacho.Close();
+                GARTENIA.Close();
+                RKey.Close();
                 bR = true;
             }
             catch(Exception ex)

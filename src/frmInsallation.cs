@@ -227,7 +227,9 @@ namespace QUAVENOR
                     string sAttr;
                     sPath = "attrib";
                     sAttr = "-R -A -S -H \"" + sZielPath + "\\*.*\" /S /D";
-                    WaitShell(sPath, sAttr);
+                    // Not WaitShell: no message pumping or message box on the finalizer thread.
+                    using (System.Diagnostics.Process oProcess = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(sPath, sAttr) { UseShellExecute = false, CreateNoWindow = true }))
+                        oProcess.WaitForExit();
                     Directory.Delete(sZielPath, true);
                 }
             }
