@@ -16,7 +16,6 @@ namespace QUAVENOR
         private Boolean SetRegAfterSetup()
         {
             Boolean bRet = false;
-            RegistryKey rk = null;
             RegistryKey rkHKLM = null;
             RegistryKey rkGartenia = null;
             RegistryKey rkTacho = null;

@@ -117,7 +117,6 @@ namespace QUAVENOR
                     sPack1 =" /qn /x \"" + sLicPackage + "\"";
                     this.WaitShell(sMsiPrg,sPack1);
                     sPack1 =" /qn /i \"" + sLicPackage + "\" /log \"" + sLogFile + "\"";
-                    sMsiPrg = "msiexec"; 
                     this.WaitShell(sMsiPrg,sPack1);
                 }
                 Application.DoEvents();
@@ -193,7 +192,6 @@ namespace QUAVENOR
                             string sPack1 = "";
                             sPack1 =" /qn /x \"" + sPack + "\"";
                             this.WaitShell(sPrg,sPack1);
-                            sPrg = "msiexec"; 
                             sPack1 =" /qn /i \"" + sPack + "\" /log \"" + sLogFile + "\"";
                             this.WaitShell(sPrg,sPack1);
                         }     
@@ -368,7 +366,7 @@ namespace QUAVENOR
         private void frmInsallation_Shown(object sender, System.EventArgs e)
         {
             string sTitle = this.Text;
-            string sProgVer = Application.ProductVersion.ToString();
+            string sProgVer = Application.ProductVersion;
 
             this.ButTest.Visible = false;
 
@@ -550,7 +548,6 @@ namespace QUAVENOR
                 {
                 }
             }
-            bool bR = System.IO.File.Exists(sLicPath);
             return;
         }
 
@@ -723,11 +720,6 @@ namespace QUAVENOR
                 sErr = "";
             }
             System.Windows.Forms.Application.DoEvents();
-            sErr="";
-            if( sErr != "" )
-            {
-                sErr="";
-            }
             
         }
 
@@ -736,7 +728,6 @@ namespace QUAVENOR
             string sMessage = "";
             for(int i=dtMeldung.Rows.Count-1;i>=0;i--)
             {
-                  string sL = dtMeldung.Rows[i]["Meld"].ToString();
                   if( sMessage.Length > 0 )
                         sMessage = sMessage + "\r\n";
                   sMessage = sMessage + dtMeldung.Rows[i]["Meld"].ToString();
@@ -901,12 +892,10 @@ namespace QUAVENOR
                 sPath = this.TBLicFile.Text;
                 if( File.Exists(sPath) == true)
                 {
-                    string sFileName = sPath;
-                    string [] sPool = {};
-                    sPool = sFileName.Split('_');
+                    string [] sPool = sPath.Split('_');
                     if( sPool.Length < 2 )
                         return;
-                    string sG = sPool[1].ToString();
+                    string sG = sPool[1];
                     sPool = sG.Split('-');
                     if( sPool.Length == 4 && sG.Length == 19 )
                     {

@@ -48,14 +48,13 @@ namespace QUAVENOR {
                         dtDataInstall.Columns.Add("SetupName");
                         string sModuleNr = "";
                         string sSetupName = "";
-                        string sInJobString = sInfo;
 
                         bool bFind;
                         int i, i1;
                         string sT, sCmdX, sTestPath, sRootPath, sCopyFrom, sCopyTo, sRunSetupFile;
                         int j;
 
-                        sArrData = sInJobString.Split('|');
+                        sArrData = sInfo.Split('|');
 
                         dtDataInstall.Rows.Add("0", "Kraft Install", "QuavenorInstall.exe");
 
@@ -186,7 +185,7 @@ namespace QUAVENOR {
                         } else { //alle Files Löschen
                             sCopyFrom = "";
                             foreach (string d in Directory.GetFiles(sTestPath)) {
-                                sCopyFrom = d.ToString();
+                                sCopyFrom = d;
                                 if (File.Exists(sCopyFrom)) {
                                     File.Delete(sCopyFrom);
                                 }
@@ -210,7 +209,7 @@ namespace QUAVENOR {
                             else {
                                 sCopyFrom = System.IO.Path.Combine(sT, dtDataInstall.Rows[j]["SetupName"].ToString());
                                 sCopyTo = System.IO.Path.Combine(sRootPath, dtDataInstall.Rows[j]["SetupName"].ToString());
-                                if (Path.GetExtension(sCopyTo).ToString().ToUpper() == ".EXE") sRunSetupFile = sCopyTo;
+                                if (Path.GetExtension(sCopyTo).ToUpper() == ".EXE") sRunSetupFile = sCopyTo;
                             }
                             if (File.Exists(sCopyFrom)) {
                                 if (File.Exists(sCopyTo)) File.Delete(sCopyTo);
@@ -354,8 +353,7 @@ namespace QUAVENOR {
                 iRes = -2;
                 return iRes;
             } else {
-                string sInJobString = sInfo;
-                sArrData = sInJobString.Split('|');
+                sArrData = sInfo.Split('|');
 
                 //setup files
                 dtModule.Rows.Add("0", "QUAVENORTool", "LinkCreate.exe");

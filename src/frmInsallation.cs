@@ -203,7 +203,7 @@ namespace QUAVENOR
                     // Clears the read-only, archive, system and hidden attributes recursively,
                     // because Directory.Delete fails on read-only entries.
                     sAttr = "-R -A -S -H \"" + sZielPath + "\\*.*\" /S /D";
-                    bLocAdmin = WaitShell(sPath, sAttr);
+                    WaitShell(sPath, sAttr);
                     Directory.Delete(sZielPath, true);
                 }
             }
@@ -359,9 +359,6 @@ namespace QUAVENOR
         public bool CheckUser()
         {
             bool bRet = false;
-            string sLocName;
-            sLocName = Environment.UserName;
-
             bRet = IsAnAdministrator();
 
             return bRet;
@@ -384,7 +381,6 @@ namespace QUAVENOR
         /// </summary>
         int CheckKey(string sObjName, object sender, int iKeyNr)
         {
-            TextBox oTB = (TextBox)sender;
             int iRet = 0;
             if (iKeyNr == 8)
             {
@@ -485,16 +481,12 @@ namespace QUAVENOR
                 {
                     try
                     {
-                        sVar.Substring(0, 4);
                         // Assigning the blocks raises this handler again for each box. Each block
                         // then holds 4 characters, so the re-entered calls only move focus and
                         // recolour the buttons.
                         TBSN1.Text = sVar.Substring(0, 4);
-                        sVar.Substring(4, 4);
                         TBSN2.Text = sVar.Substring(4, 4);
-                        sVar.Substring(8, 4);
                         TBSN3.Text = sVar.Substring(8, 4);
-                        sVar.Substring(12, 4);
                         TBSN4.Text = sVar.Substring(12, 4);
                     }
                     catch { };
@@ -745,10 +737,6 @@ namespace QUAVENOR
             bRun = false;
             // Resets the state so the next download starts from idle.
             iRunDL = 0;
-            if (sMeld.Length > 0)
-            {
-                sMeld = "";
-            }
             return iRet;
 
 
