@@ -97,9 +97,9 @@ namespace QUAVENOR
 			    bMonitor = false;
 			    if (sLicMonitor.Length > 0 && System.IO.File.Exists(sLicMonitor))
 			    {
-				    oForm1 = new frmInfo();
-				    oForm1.StartPosition = FormStartPosition.CenterParent;
-				    oForm1.ShowDialog();
+				    oInfo = new frmInfo();
+				    oInfo.StartPosition = FormStartPosition.CenterParent;
+				    oInfo.ShowDialog();
 				    WaitShell(sLicMonitor, "");
 			    }
 			    ButLicMan.Text = "Seriennummer einfügen";

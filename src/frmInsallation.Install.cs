@@ -96,10 +96,10 @@ namespace QUAVENOR
                 string sLicPackage="";
                 if( System.IO.File.Exists(sZielPath+"\\setupQUAVENORLicence.msi") == false)
                 {
-                    string sKey;
-                    sKey = System.IO.Path.Combine(sZielPath,"QUAVENOR-Setup\\setupQUAVENORLicence.msi");
-                    if( System.IO.File.Exists(sKey) == true )
-                        sLicPackage = sKey;
+                    string sLicSetupFile;
+                    sLicSetupFile = System.IO.Path.Combine(sZielPath,"QUAVENOR-Setup\\setupQUAVENORLicence.msi");
+                    if( System.IO.File.Exists(sLicSetupFile) == true )
+                        sLicPackage = sLicSetupFile;
                 }
                 else 
                     sLicPackage = sZielPath + "\\setupQUAVENORLicence.msi";
@@ -155,15 +155,15 @@ namespace QUAVENOR
                 sSetupPath = this.sZielPath;
                 if( System.IO.File.Exists(sSetupPath+"\\setupQUAVENORLicence.msi") == false )
                 {
-                    string sKey;
-                    sKey = System.IO.Path.Combine(sSetupPath,"QUAVENOR-Setup\\setupQUAVENORLicence.msi");
-                    if( System.IO.File.Exists(sKey) == true )
-                        sSetupPath = System.IO.Path.GetDirectoryName(sKey);
+                    string sLicSetupFile;
+                    sLicSetupFile = System.IO.Path.Combine(sSetupPath,"QUAVENOR-Setup\\setupQUAVENORLicence.msi");
+                    if( System.IO.File.Exists(sLicSetupFile) == true )
+                        sSetupPath = System.IO.Path.GetDirectoryName(sLicSetupFile);
                 }
 
-                string sPath2 = "C:\\QUAVENOR";
-                if( System.IO.Directory.Exists(sPath2) == false)
-                    System.IO.Directory.CreateDirectory(sPath2);
+                string sRootPath = "C:\\QUAVENOR";
+                if( System.IO.Directory.Exists(sRootPath) == false)
+                    System.IO.Directory.CreateDirectory(sRootPath);
                 sLogPath ="C:\\QUAVENOR\\Installlog";
                 if( System.IO.Directory.Exists(sLogPath) == false)
                     System.IO.Directory.CreateDirectory(sLogPath);

@@ -13,9 +13,9 @@ namespace QUAVENOR {
 
             ClearQuavenorCD();
             int iRes = 0;
-            string sCmd = "";
+            string sMeld = "";
             string sSN = "";
-            string sInfo = "";
+            string sModulelist = "";
             bool bOk = true;
             string sZipFile = "";
             string sLocalPath = "";
@@ -33,9 +33,9 @@ namespace QUAVENOR {
                     MakeOutputText("Seriennummer nickt korreckt!");
                 } else {
                     //Get SN for Load Files
-                    sCmd = "";
-                    sInfo = "";
-                    iRes = GetModulBySN(sSN, ref sCmd, ref sInfo);
+                    sMeld = "";
+                    sModulelist = "";
+                    iRes = GetModulBySN(sSN, ref sMeld, ref sModulelist);
                     if (iRes < 1) {
                         bOk = false;
                         MakeOutputText("Seriennummer nickt korreckt!");
@@ -51,10 +51,10 @@ namespace QUAVENOR {
 
                         bool bFind;
                         int i, i1;
-                        string sT, sCmdX, sTestPath, sRootPath, sCopyFrom, sCopyTo, sRunSetupFile;
+                        string sSetupDir, sMessage, sTestPath, sRootPath, sCopyFrom, sCopyTo, sRunSetupFile;
                         int j;
 
-                        sArrData = sInfo.Split('|');
+                        sArrData = sModulelist.Split('|');
 
                         dtDataInstall.Rows.Add("0", "Kraft Install", "QuavenorInstall.exe");
 
@@ -152,20 +152,20 @@ namespace QUAVENOR {
 
                         //Install Unzip and Execute
                         if (bOk && File.Exists(sZipFile)) {
-                            sCmdX = "";
+                            sMessage = "";
                             Cursor = Cursors.WaitCursor;
                             MakeOutputText("Bitte warten Dateien werden vorbereitet ...");
                             Cursor = Cursors.WaitCursor;
                             PBarWork.Value = PBarWork.Minimum;
                             TimWork.Enabled = true;
-                            iRes = oCZip2tool.ExtractToDir(sZipFile, sZielPath, ref sCmdX);
+                            iRes = oCZip2tool.ExtractToDir(sZipFile, sZielPath, ref sMessage);
                             Cursor = Cursors.Default;
                             PBarWork.Value = PBarWork.Maximum;
                             TimWork.Enabled = false;
                             MakeOutputText("Dateien IO!");
 
                             Cursor = Cursors.Default;
-                            if (Directory.Exists(sCmdX)) {
+                            if (Directory.Exists(sMessage)) {
                                 bOk = true;
                             } else {
                                 bOk = false;
@@ -196,18 +196,18 @@ namespace QUAVENOR {
                         sCopyFrom = "";
                         sCopyTo = "";
                         sRunSetupFile = "";
-                        sT = sZielPath;
-                        if (!File.Exists(sT + "\\setupQUAVENORLicence.msi")) {
-                            string ss=System.IO.Path.Combine(sT, "QUAVENOR-Setup", "setupQUAVENORLicence.msi");
-                            if (File.Exists(ss)) sT=Path.GetDirectoryName(ss);
+                        sSetupDir = sZielPath;
+                        if (!File.Exists(sSetupDir + "\\setupQUAVENORLicence.msi")) {
+                            string ss=System.IO.Path.Combine(sSetupDir, "QUAVENOR-Setup", "setupQUAVENORLicence.msi");
+                            if (File.Exists(ss)) sSetupDir=Path.GetDirectoryName(ss);
                         }
                         for (j = 0; j < dtDataInstall.Rows.Count; j++) {
                             if (dtDataInstall.Rows[j]["Module"].ToString() != "0") {
-                                sCopyFrom = System.IO.Path.Combine(sT, dtDataInstall.Rows[j]["SetupName"].ToString());
+                                sCopyFrom = System.IO.Path.Combine(sSetupDir, dtDataInstall.Rows[j]["SetupName"].ToString());
                                 sCopyTo = System.IO.Path.Combine(sTestPath, dtDataInstall.Rows[j]["SetupName"].ToString());
                             }
                             else {
-                                sCopyFrom = System.IO.Path.Combine(sT, dtDataInstall.Rows[j]["SetupName"].ToString());
+                                sCopyFrom = System.IO.Path.Combine(sSetupDir, dtDataInstall.Rows[j]["SetupName"].ToString());
                                 sCopyTo = System.IO.Path.Combine(sRootPath, dtDataInstall.Rows[j]["SetupName"].ToString());
                                 if (Path.GetExtension(sCopyTo).ToUpper() == ".EXE") sRunSetupFile = sCopyTo;
                             }
@@ -332,7 +332,7 @@ namespace QUAVENOR {
         int MakeProgListBySN(string sSN, ref DataTable dtModule) {
             int iRes = 0;
             int iRead = 0;
-            string sCmd = "";
+            string sMeld = "";
             if (sSN.Length != 19) { //SN korrekt
                 return -1;
             }
@@ -340,20 +340,20 @@ namespace QUAVENOR {
             dtModule.Columns.Add("Module");
             dtModule.Columns.Add("ModuleName");
             dtModule.Columns.Add("SetupName");
-            string sInfo = "";
+            string sModulelist = "";
             bool bFind;
             string sModuleNr = "";
             string sSetupName = "";
             string[] sArrData, sArrDataSub;
 
             //Get SN for Load Files
-            iRead = GetModulBySN(sSN, ref sCmd, ref sInfo);
+            iRead = GetModulBySN(sSN, ref sMeld, ref sModulelist);
             if (iRead < 1) {
                 MakeOutputText("Seriennummer nickt korreckt!");
                 iRes = -2;
                 return iRes;
             } else {
-                sArrData = sInfo.Split('|');
+                sArrData = sModulelist.Split('|');
 
                 //setup files
                 dtModule.Rows.Add("0", "QUAVENORTool", "LinkCreate.exe");

@@ -37,7 +37,7 @@ namespace QUAVENOR
         public bool bHaveReg;
         private CZip2tool oCZip2tool;
         public frmActivationMail oActivationMail;
-        public frmInfo oForm1;
+        public frmInfo oInfo;
         public frmResult oResult;
         public int timBildCounter;
         public frmMakeFree oDLGFree;
@@ -664,8 +664,8 @@ namespace QUAVENOR
         {
             int iRet = 0;
             string sMeld = "";
-            string sHTMLZielFile = "";
-            sHTMLZielFile = System.Configuration.ConfigurationManager.AppSettings["DownloadUrl"];
+            string sDownloadUrl = "";
+            sDownloadUrl = System.Configuration.ConfigurationManager.AppSettings["DownloadUrl"];
             // The value is OR-ed in so protocols that are already enabled stay enabled, and TLS
             // 1.2 is added for the HTTPS host.
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
@@ -697,7 +697,7 @@ namespace QUAVENOR
                 File.Delete(sSaveFile1);
             try
             {
-                client1.DownloadFileAsync(new Uri(sHTMLZielFile), sSaveFile1);
+                client1.DownloadFileAsync(new Uri(sDownloadUrl), sSaveFile1);
             }
             catch (Exception ex)
             {
