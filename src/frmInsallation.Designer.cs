@@ -32,7 +32,7 @@ namespace QUAVENOR
             this.CBSilence = new System.Windows.Forms.CheckBox();
             this.CBText = new System.Windows.Forms.CheckBox();
             this.TBAusgabe = new System.Windows.Forms.TextBox();
-            this.PicBold = new System.Windows.Forms.PictureBox();
+            this.PicBild = new System.Windows.Forms.PictureBox();
             this.ButClearText = new System.Windows.Forms.Button();
             this.ButTest = new System.Windows.Forms.Button();
             this.PBarWork = new System.Windows.Forms.ProgressBar();
@@ -40,20 +40,20 @@ namespace QUAVENOR
             this.ButLicMan = new System.Windows.Forms.Button();
             this.ButFree = new System.Windows.Forms.Button();
             this.ButExit = new System.Windows.Forms.Button();
-            this.PBBlid0 = new System.Windows.Forms.PictureBox();
-            this.PBBlid1 = new System.Windows.Forms.PictureBox();
-            this.PBBlid2 = new System.Windows.Forms.PictureBox();
-            this.PBBlidFinished = new System.Windows.Forms.PictureBox();
+            this.PBBild0 = new System.Windows.Forms.PictureBox();
+            this.PBBild1 = new System.Windows.Forms.PictureBox();
+            this.PBBild2 = new System.Windows.Forms.PictureBox();
+            this.PBBildFinished = new System.Windows.Forms.PictureBox();
             this.OFile = new System.Windows.Forms.OpenFileDialog();
             this.TimWork = new System.Windows.Forms.Timer(this.components);
             this.timBild = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1.SuspendLayout();
             this.panel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.PicBold)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PBBlid0)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PBBlid1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PBBlid2)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PBBlidFinished)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PicBild)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PBBild0)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PBBild1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PBBild2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PBBildFinished)).BeginInit();
             this.SuspendLayout();
             // 
             // menuStrip1
@@ -244,15 +244,15 @@ namespace QUAVENOR
             this.TBAusgabe.Size = new System.Drawing.Size(408, 200);
             this.TBAusgabe.TabIndex = 15;
             // 
-            // PicBold
+            // PicBild
             // 
-            this.PicBold.Location = new System.Drawing.Point(12, 170);
-            this.PicBold.Name = "PicBold";
-            this.PicBold.Size = new System.Drawing.Size(408, 200);
-            this.PicBold.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.PicBold.TabIndex = 16;
-            this.PicBold.TabStop = false;
-            this.PicBold.Visible = false;
+            this.PicBild.Location = new System.Drawing.Point(12, 170);
+            this.PicBild.Name = "PicBild";
+            this.PicBild.Size = new System.Drawing.Size(408, 200);
+            this.PicBild.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.PicBild.TabIndex = 16;
+            this.PicBild.TabStop = false;
+            this.PicBild.Visible = false;
             // 
             // ButClearText
             // 
@@ -322,41 +322,41 @@ namespace QUAVENOR
             this.ButExit.UseVisualStyleBackColor = false;
             this.ButExit.Click += new System.EventHandler(this.ButExit_Click);
             // 
-            // PBBlid0
+            // PBBild0
             // 
-            this.PBBlid0.Image = System.Drawing.Image.FromStream(typeof(frmInsallation).Assembly.GetManifestResourceStream("QUAVENOR.Blank.png"));
-            this.PBBlid0.Location = new System.Drawing.Point(12, 170);
-            this.PBBlid0.Name = "PBBlid0";
-            this.PBBlid0.Size = new System.Drawing.Size(60, 45);
-            this.PBBlid0.TabStop = false;
-            this.PBBlid0.Visible = false;
+            this.PBBild0.Image = System.Drawing.Image.FromStream(typeof(frmInsallation).Assembly.GetManifestResourceStream("QUAVENOR.Blank.png"));
+            this.PBBild0.Location = new System.Drawing.Point(12, 170);
+            this.PBBild0.Name = "PBBild0";
+            this.PBBild0.Size = new System.Drawing.Size(60, 45);
+            this.PBBild0.TabStop = false;
+            this.PBBild0.Visible = false;
             // 
-            // PBBlid1
+            // PBBild1
             // 
-            this.PBBlid1.Image = System.Drawing.Image.FromStream(typeof(frmInsallation).Assembly.GetManifestResourceStream("QUAVENOR.Blank.png"));
-            this.PBBlid1.Location = new System.Drawing.Point(72, 170);
-            this.PBBlid1.Name = "PBBlid1";
-            this.PBBlid1.Size = new System.Drawing.Size(60, 45);
-            this.PBBlid1.TabStop = false;
-            this.PBBlid1.Visible = false;
+            this.PBBild1.Image = System.Drawing.Image.FromStream(typeof(frmInsallation).Assembly.GetManifestResourceStream("QUAVENOR.Blank.png"));
+            this.PBBild1.Location = new System.Drawing.Point(72, 170);
+            this.PBBild1.Name = "PBBild1";
+            this.PBBild1.Size = new System.Drawing.Size(60, 45);
+            this.PBBild1.TabStop = false;
+            this.PBBild1.Visible = false;
             // 
-            // PBBlid2
+            // PBBild2
             // 
-            this.PBBlid2.Image = System.Drawing.Image.FromStream(typeof(frmInsallation).Assembly.GetManifestResourceStream("QUAVENOR.Blank.png"));
-            this.PBBlid2.Location = new System.Drawing.Point(132, 170);
-            this.PBBlid2.Name = "PBBlid2";
-            this.PBBlid2.Size = new System.Drawing.Size(60, 45);
-            this.PBBlid2.TabStop = false;
-            this.PBBlid2.Visible = false;
+            this.PBBild2.Image = System.Drawing.Image.FromStream(typeof(frmInsallation).Assembly.GetManifestResourceStream("QUAVENOR.Blank.png"));
+            this.PBBild2.Location = new System.Drawing.Point(132, 170);
+            this.PBBild2.Name = "PBBild2";
+            this.PBBild2.Size = new System.Drawing.Size(60, 45);
+            this.PBBild2.TabStop = false;
+            this.PBBild2.Visible = false;
             // 
-            // PBBlidFinished
+            // PBBildFinished
             // 
-            this.PBBlidFinished.Image = System.Drawing.Image.FromStream(typeof(frmInsallation).Assembly.GetManifestResourceStream("QUAVENOR.Blank.png"));
-            this.PBBlidFinished.Location = new System.Drawing.Point(192, 170);
-            this.PBBlidFinished.Name = "PBBlidFinished";
-            this.PBBlidFinished.Size = new System.Drawing.Size(60, 45);
-            this.PBBlidFinished.TabStop = false;
-            this.PBBlidFinished.Visible = false;
+            this.PBBildFinished.Image = System.Drawing.Image.FromStream(typeof(frmInsallation).Assembly.GetManifestResourceStream("QUAVENOR.Blank.png"));
+            this.PBBildFinished.Location = new System.Drawing.Point(192, 170);
+            this.PBBildFinished.Name = "PBBildFinished";
+            this.PBBildFinished.Size = new System.Drawing.Size(60, 45);
+            this.PBBildFinished.TabStop = false;
+            this.PBBildFinished.Visible = false;
             // 
             // TimWork
             // 
@@ -389,7 +389,7 @@ namespace QUAVENOR
             this.Controls.Add(this.CBSilence);
             this.Controls.Add(this.CBText);
             this.Controls.Add(this.TBAusgabe);
-            this.Controls.Add(this.PicBold);
+            this.Controls.Add(this.PicBild);
             this.Controls.Add(this.ButClearText);
             this.Controls.Add(this.ButTest);
             this.Controls.Add(this.PBarWork);
@@ -397,10 +397,10 @@ namespace QUAVENOR
             this.Controls.Add(this.ButLicMan);
             this.Controls.Add(this.ButFree);
             this.Controls.Add(this.ButExit);
-            this.Controls.Add(this.PBBlid0);
-            this.Controls.Add(this.PBBlid1);
-            this.Controls.Add(this.PBBlid2);
-            this.Controls.Add(this.PBBlidFinished);
+            this.Controls.Add(this.PBBild0);
+            this.Controls.Add(this.PBBild1);
+            this.Controls.Add(this.PBBild2);
+            this.Controls.Add(this.PBBildFinished);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MainMenuStrip = this.menuStrip1;
             this.MaximizeBox = false;
@@ -413,11 +413,11 @@ namespace QUAVENOR
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.panel1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.PicBold)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PBBlid0)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PBBlid1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PBBlid2)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PBBlidFinished)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PicBild)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PBBild0)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PBBild1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PBBild2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PBBildFinished)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

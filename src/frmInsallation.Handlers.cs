@@ -132,13 +132,13 @@ namespace QUAVENOR
 		    {
 			    ButClearText.Visible = true;
 			    TBAusgabe.Visible = true;
-			    PicBold.Visible = false;
+			    PicBild.Visible = false;
 		    }
 		    else
 		    {
 			    ButClearText.Visible = false;
 			    TBAusgabe.Visible = false;
-			    PicBold.Visible = true;
+			    PicBild.Visible = true;
 		    }
 	    }
 
@@ -152,18 +152,18 @@ namespace QUAVENOR
 		    switch (timBildCounter)
 		    {
 			    case 0:
-				    PicBold.Image = PBBlid0.Image;
+				    PicBild.Image = PBBild0.Image;
 				    break;
 			    case 1:
-				    PicBold.Image = PBBlid1.Image;
+				    PicBild.Image = PBBild1.Image;
 				    break;
 			    case 2:
-				    PicBold.Image = PBBlid2.Image;
+				    PicBild.Image = PBBild2.Image;
 				    break;
 		    }
 		    if (PBarWork.Value == 100)
 		    {
-			    PicBold.Image = PBBlidFinished.Image;
+			    PicBild.Image = PBBildFinished.Image;
 		    }
 		    timBild.Enabled = true;
 	    }

@@ -95,14 +95,14 @@ namespace QUAVENOR
         private ToolStripMenuItem beendenToolStripMenuItem;
         private Button ButClearText;
         private Button ButLicMan;
-        private PictureBox PicBold;
+        private PictureBox PicBild;
         private CheckBox CBText;
         private RadioButton rbZIP;
-        private PictureBox PBBlid1;
-        private PictureBox PBBlid2;
-        private PictureBox PBBlid0;
+        private PictureBox PBBild1;
+        private PictureBox PBBild2;
+        private PictureBox PBBild0;
         private System.Windows.Forms.Timer timBild;
-        private PictureBox PBBlidFinished;
+        private PictureBox PBBildFinished;
         private Button ButFree;
         #endregion Designer
 

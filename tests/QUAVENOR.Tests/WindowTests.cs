@@ -123,7 +123,7 @@ namespace QUAVENOR.Tests
             CheckBox oText = FormHost.Get<CheckBox>(oForm, "CBText");
             TextBox oOutput = FormHost.Get<TextBox>(oForm, "TBAusgabe");
             Button oClear = FormHost.Get<Button>(oForm, "ButClearText");
-            PictureBox oPicture = FormHost.Get<PictureBox>(oForm, "PicBold");
+            PictureBox oPicture = FormHost.Get<PictureBox>(oForm, "PicBild");
             oText.Checked = false;
             Assert.False(oOutput.Visible);
             Assert.False(oClear.Visible);
@@ -132,7 +132,7 @@ namespace QUAVENOR.Tests
             FormHost.Get<ProgressBar>(oForm, "PBarWork").Value = 100;
             Thread.Sleep(600);
             Application.DoEvents();
-            Assert.Same(FormHost.Get<PictureBox>(oForm, "PBBlidFinished").Image, oPicture.Image);
+            Assert.Same(FormHost.Get<PictureBox>(oForm, "PBBildFinished").Image, oPicture.Image);
 
             oText.Checked = true;
             Assert.True(oOutput.Visible);
