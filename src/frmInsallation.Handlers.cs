@@ -145,7 +145,7 @@ namespace QUAVENOR
 	    private void timBild_Tick(System.Object sender, System.EventArgs e)
 	    {
 		    // The timer stays off while the picture changes. The counter cycles 0, 1, 2, and the
-		    // finished picture wins once the progress bar reaches 100.
+		    // finished picture wins once the progress bar reaches its maximum.
 		    timBild.Enabled = false;
 		    timBildCounter++;
 		    timBildCounter %= 3;
@@ -161,7 +161,7 @@ namespace QUAVENOR
 				    PicBild.Image = PBBild2.Image;
 				    break;
 		    }
-		    if (PBarWork.Value == 100)
+		    if (PBarWork.Value == PBarWork.Maximum)
 		    {
 			    PicBild.Image = PBBildFinished.Image;
 		    }

@@ -763,7 +763,7 @@ namespace QUAVENOR
                 MakeOutputText("");
                 MakeOutputText("Installation beendet\r\nSie können das Programm beenden." );
                 this.MakeDisplyText();
-                PBarWork.Value = 100;
+                PBarWork.Value = PBarWork.Maximum;
                 ButStart.BackColor = this.ColGreen;
                 ButFree.BackColor = this.ColAct;
                 ButFree.ForeColor = ColWhite;
@@ -782,7 +782,7 @@ namespace QUAVENOR
                 MakeOutputText("Sie können die Installation erneut statren\r\nwenn die Fehlerquelle behoben ist, \r\noder das Programm beenden.");
                 MakeDisplyText();
                 ButStart.BackColor = ColRed;
-                PBarWork.Value = 100;
+                PBarWork.Value = PBarWork.Maximum;
                 PBarWork.Refresh();
             }
 
