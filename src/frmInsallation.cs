@@ -142,8 +142,8 @@ namespace QUAVENOR
             {
                 iRet = 0;
             }
-            // iRet still holds the ReadReg result when the DLL is missing, but line 147 resets it
-            // to 0, so a missing DLL always reports an error.
+            // iRet would still hold the ReadReg result when the DLL is missing, but the else branch
+            // above resets it to 0, so a missing DLL always reports an error.
             if (iRet < 1)
             {
                 TBAusgabe.Text = "Error  Init DLL";
